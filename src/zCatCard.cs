@@ -274,7 +274,7 @@ public class zCatCard : MonoBehaviour
     void load_button_names_and_animations_of_cats() {
         // The count is set first because the array below is sized from it; each set_ani_name_label
         // call uses one slot.
-        ModelCard.number_of_clips = 38;
+        ModelCard.number_of_clips = 39;
         ModelCard.animation_name = new string [ModelCard.number_of_clips]; // [ index_of_animation ]
 
         A_Game_Loop.persistant.animation_frame = 0.031f;
