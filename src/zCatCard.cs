@@ -125,7 +125,7 @@ public class zCatCard : MonoBehaviour
 
             // platforms
             ModelCard.uses_platform_options = true;
-            ModelCard.default_platform = 5;
+            ModelCard.default_platform = 4;
 
             // backgrounds
             ModelCard.default_background = 0;

@@ -103,6 +103,10 @@ public class card_tests
         Assert.Equal(Enumerable.Range(0, 40).Select(i => i < 39), shown( mannequin_app.animation_buttons ));
         Assert.Equal(16, ModelCard.skin_option_1_thumbs.Length);
         Assert.All(shown( mannequin_app.skin_buttons ), Assert.True);
+
+        // each cat's default floor is one of the five registered
+        A_Game_Loop.persistant.choose_model( 1 );
+        Assert.Equal("carpet", ModelCard.platform_name [ ModelCard.default_platform ]);
     }
 
     [Fact]
