@@ -73,13 +73,13 @@ public class zBearCard : MonoBehaviour
             ModelCard.model_name = "Bear";
 
             // stand up transforms
-            ModelCard.starting_position = new UnityEngine.Vector3 ( 0.0f , 0.0f , 0.0f );
+            ModelCard.starting_position = new Vector3 ( 0.0f , 0.0f , 0.0f );
             // Turns the model 180 degrees about the vertical axis; position and rotation are
             // applied as given, with no offset added here.
             ModelCard.starting_rotation = Quaternion.Euler( new Vector3 ( 0.0f , -180.0f , 0.0f ) );
 
             // camera transforms
-            ModelCard.default_camera_position = new UnityEngine.Vector3 ( -3.32f , 1.61f , -6.0f );
+            ModelCard.default_camera_position = new Vector3 ( -3.32f , 1.61f , -6.0f );
             ModelCard.default_camera_rotation = Quaternion.Euler( new Vector3 ( 7.0f , 29.73f , 0.0f ) );
             ModelCard.default_camera_fov = 21.06f;
 
